@@ -1,0 +1,43 @@
+/*
+ * Computer player that picks a random piece of its own side. It drops the piece if it has no valid
+ * moves, and otherwise requests one of that piece's moves at random through Game.
+ */
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Chessticles
+{
+    class AIPlayerRandom : IAIPlayer
+    {
+        public AIPlayerRandom(Game game, EPlayer player)
+        {
+            m_game = game;
+            m_player = player;
+        }
+
+        public void DoMove()
+        {
+            Random rand = new Random();
+            List<IPiece> pieces = m_game.GetCurrentPieces(m_player);
+            // If no piece has a valid move, the loop empties the list and no move is requested.
+            while (pieces.Count > 0)
+            {
+                int pieceIdx = rand.Next(pieces.Count);
+                IPiece piece = pieces[pieceIdx];
+                if (piece.ValidMoves.Count > 0)
+                {
+                    m_game.RequestMove(piece.ValidMoves[rand.Next(piece.ValidMoves.Count)]);
+                    return;
+                }
+                else
+                {
+                    pieces.Remove(piece);
+                }
+            }
+        }
+
+        private Game m_game;
+        private EPlayer m_player;
+    }
+}
