@@ -242,9 +242,11 @@ namespace Chessticles
             if(m_moveRequest.type != EMoveType.Invalid)
             {
                 // The model receives the request by reference. If it rejects the move, this method
-                // leaves the turn, count and state unchanged.
+                // leaves the turn, count and state unchanged; an accepted request is cleared so the
+                // next update does not hand the same move to the model again.
                 if(m_model.ProcessMove(ref m_moveRequest))
                 {
+                    m_moveRequest.type = EMoveType.Invalid;
                     ++m_iMoveCount;
                     //change player_turn over
                     m_playerTurn = (m_playerTurn == EPlayer.White ? EPlayer.Black : EPlayer.White);
