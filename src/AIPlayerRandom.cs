@@ -18,7 +18,7 @@ namespace Chessticles
 
         public void DoMove()
         {
-            Random rand = new Random();
+            Random rand = s_rand;
             List<IPiece> pieces = m_game.GetCurrentPieces(m_player);
             // If no piece has a valid move, the loop empties the list and no move is requested.
             while (pieces.Count > 0)
@@ -39,5 +39,7 @@ namespace Chessticles
 
         private Game m_game;
         private EPlayer m_player;
+        // One generator for every move of every computer player, so that moves made within one clock tick do not share a seed.
+        private static Random s_rand = new Random();
     }
 }
