@@ -18,16 +18,14 @@ namespace Chessticles
 
         public void DoMove()
         {
-            Random rand = s_rand;
             List<IPiece> pieces = m_game.GetCurrentPieces(m_player);
             // If no piece has a valid move, the loop empties the list and no move is requested.
             while (pieces.Count > 0)
             {
-                int pieceIdx = rand.Next(pieces.Count);
-                IPiece piece = pieces[pieceIdx];
+                IPiece piece = pieces[s_rand.Next(pieces.Count)];
                 if (piece.ValidMoves.Count > 0)
                 {
-                    m_game.RequestMove(piece.ValidMoves[rand.Next(piece.ValidMoves.Count)]);
+                    m_game.RequestMove(piece.ValidMoves[s_rand.Next(piece.ValidMoves.Count)]);
                     return;
                 }
                 else
