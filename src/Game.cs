@@ -49,16 +49,13 @@ namespace Chessticles
             get { return m_iMoveCount; }
         }
 
-        /// <summary>
-        /// The board size is fixed here at 8 by 8 and is not read from the model.
-        /// </summary>
         public int NumRows
         {
-            get { return 8; }
+            get { return GameModel.NUM_ROWS; }
         }
         public int NumCols
         {
-            get { return 8; }
+            get { return GameModel.NUM_COLS; }
         }
 
         /// <summary>
@@ -69,7 +66,7 @@ namespace Chessticles
             // The model must exist before ResetGame runs below, since ResetGame also resets the
             // model.
             m_model = new GameModel();
-            m_players = new SPlayer[2]; //only 2 players allowed by chess
+            m_players = new SPlayer[GameModel.NUM_PLAYERS];
 
             // Both sides start as human with no AI object; the slots are indexed by casting
             // EPlayer to int.

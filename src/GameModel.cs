@@ -320,7 +320,7 @@ namespace Chessticles
             m_pieces[player].Add(new Knight(this, player, new Position(row, 6)));
             m_pieces[player].Add(new Rook(this, player, new Position(row, 7)));
 
-            m_iActivePieces += 8;
+            m_iActivePieces += NUM_COLS;
         }
 
         //------------------------------------------------------------------------
@@ -330,7 +330,7 @@ namespace Chessticles
             {
                 m_pieces[player].Add(new Pawn(this, player, new Position(row, i)));
             }
-            m_iActivePieces += 8;
+            m_iActivePieces += NUM_COLS;
         }
 
         //------------------------------------------------------------------------

@@ -31,7 +31,7 @@ namespace Chessticles
 
         public bool IsValid()
         {
-            return (0 <= row && row < 8 && 0 <= col && col < 8);
+            return (0 <= row && row < GameModel.NUM_ROWS && 0 <= col && col < GameModel.NUM_COLS);
         }
 
         public bool Equals(Position other)
