@@ -384,9 +384,9 @@ namespace Chessticles
             Piece piece = (Piece)move.piece;
             EPlayer opponent = (piece.Owner == EPlayer.White) ? EPlayer.Black : EPlayer.White;
             Position startPos = move.piece.Position;
-            // startPosPiece holds whatever stands on the destination square, so the restore can
-            // put it back; it is null when that square is empty.
-            Piece startPosPiece = m_board[move.newPos.row, move.newPos.col];
+            // Whatever stands on the destination square is kept so the restore can put it back;
+            // it is null when that square is empty.
+            Piece newPosPiece = m_board[move.newPos.row, move.newPos.col];
             Piece enPassantPiece = (move.type == EMoveType.EnPassant) ? (Piece)move.target : null;
             // castling
             Piece castlingRook = (move.type == EMoveType.Castling) ? (Piece)move.target : null;
@@ -401,9 +401,9 @@ namespace Chessticles
 
             // A captured piece is flagged off the board so UpdateMoves skips it and it cannot give
             // check from the square it has lost.
-            if (startPosPiece != null)
+            if (newPosPiece != null)
             {
-                startPosPiece.OnBoard = false;
+                newPosPiece.OnBoard = false;
             }
             else if (enPassantPiece != null)
             {
@@ -429,13 +429,13 @@ namespace Chessticles
             }
 
             // restore move
-            m_board[move.newPos.row, move.newPos.col] = startPosPiece;
+            m_board[move.newPos.row, move.newPos.col] = newPosPiece;
             m_board[startPos.row, startPos.col] = piece;
             piece.Position = startPos;
 
-            if (startPosPiece != null)
+            if (newPosPiece != null)
             {
-                startPosPiece.OnBoard = true;
+                newPosPiece.OnBoard = true;
             }
             else if (enPassantPiece != null)
             {
@@ -486,8 +486,7 @@ namespace Chessticles
             {
                 // Returns true when the piece attacks the king of the side opposite its owner,
                 // which is the side being tested.
-                bool bTestCheck = testPiece.UpdateMoves(true);
-                if (bTestCheck)
+                if (testPiece.UpdateMoves(true))
                 {
                     bCheck = true;
                     break;

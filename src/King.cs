@@ -27,7 +27,7 @@ namespace Chessticles
 
         public override void FindValidMoves(List<SMove> moves, int iDir)
         {
-            Position[] Dirs = {
+            Position[] targets = {
 								  new Position(m_position.row + iDir, m_position.col),
 								  new Position(m_position.row - iDir, m_position.col),
 								  new Position(m_position.row, m_position.col + iDir),
@@ -38,7 +38,7 @@ namespace Chessticles
 								  new Position(m_position.row - iDir, m_position.col - iDir)
 							  };
 
-            foreach (Position pos in Dirs)
+            foreach (Position pos in targets)
             {
                 // Empty squares and enemy-held squares both pass, so captures are included.
                 if (pos.IsValid() && m_model.GetPositionOwner(pos) != m_eOwner)
@@ -57,15 +57,15 @@ namespace Chessticles
 
         private void FindValidCastling(int iDir, List<SMove> moves)
         {
-            Position Rookpos = new Position(m_position.row, m_position.col + iDir);
+            Position rookPos = new Position(m_position.row, m_position.col + iDir);
             // Stops at the first square whose owner is not None, or runs off the board if the rank
             // is empty to the edge.
-            while (Rookpos.IsValid() && m_model.GetPositionOwner(Rookpos) == EPlayer.None)
+            while (rookPos.IsValid() && m_model.GetPositionOwner(rookPos) == EPlayer.None)
             {
-                Rookpos.col += iDir;
+                rookPos.col += iDir;
             }
 
-            IPiece posEntity = m_model.GetPiece(Rookpos);
+            IPiece posEntity = m_model.GetPiece(rookPos);
             if (posEntity != null && posEntity.Type == EPieceType.Rook && posEntity.MoveCount == 0)
             {
                 // For example, a king at (0,4) with iDir 1 and an unmoved rook at (0,7) gives the

@@ -33,7 +33,7 @@ namespace Chessticles
         {
             // Each offset moves two rows and one column, or one row and two columns. For example,
             // from (0,1) only (2,0), (2,2) and (1,3) lie on the board.
-            Position[] Dirs = {
+            Position[] targets = {
 								  new Position(m_position.row + 2 * iDir, m_position.col - iDir),
 								  new Position(m_position.row + 2 * iDir, m_position.col + iDir),
 								  new Position(m_position.row - 2 * iDir, m_position.col - iDir),
@@ -44,7 +44,7 @@ namespace Chessticles
 								  new Position(m_position.row + iDir, m_position.col - 2 * iDir),
 							  };
 
-            foreach (Position pos in Dirs)
+            foreach (Position pos in targets)
             {
                 // Jumps ignore pieces in between, so only the target square is checked.
                 if (pos.IsValid() && m_model.GetPositionOwner(pos) != m_eOwner)

@@ -55,22 +55,22 @@ namespace Chessticles
             }
 
             EPlayer opponent = (m_eOwner == EPlayer.White) ? EPlayer.Black : EPlayer.White;
-            Position[] goodPos = { new Position(m_position.row + iDir, m_position.col - 1),
-                                   new Position(m_position.row + iDir, m_position.col + 1) };
+            Position[] captureSquares = { new Position(m_position.row + iDir, m_position.col - 1),
+                                          new Position(m_position.row + iDir, m_position.col + 1) };
             // A capture needs an enemy on the diagonal; off-board columns such as -1 fail IsValid.
-            foreach (Position testPos2 in goodPos)
+            foreach (Position capturePos in captureSquares)
             {
-                if (testPos2.IsValid() && m_model.GetPositionOwner(testPos2) == opponent)
+                if (capturePos.IsValid() && m_model.GetPositionOwner(capturePos) == opponent)
                 {
                     // promotion if possible
-                    if ( ((m_eOwner == EPlayer.White) && (testPos2.row == 0)) ||
-                         ((m_eOwner == EPlayer.Black) && (testPos2.row == 7)) )
+                    if ( ((m_eOwner == EPlayer.White) && (capturePos.row == 0)) ||
+                         ((m_eOwner == EPlayer.Black) && (capturePos.row == 7)) )
                     {
-                        moves.Add(new SMove(this, new Position(testPos2.row, testPos2.col), EPieceType.Queen));
+                        moves.Add(new SMove(this, new Position(capturePos.row, capturePos.col), EPieceType.Queen));
                     }
                     else
                     {
-                        moves.Add(new SMove(this, new Position(testPos2.row, testPos2.col)));
+                        moves.Add(new SMove(this, new Position(capturePos.row, capturePos.col)));
                     }
                 }
             }
